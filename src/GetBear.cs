@@ -1,0 +1,21 @@
+using UnityEngine.SceneManagement;
+using UnityEngine;
+
+public class GetBear : MonoBehaviour {
+
+	/// <summary>
+	/// Pressing E while the player is inside the trigger stops all audio and loads scene index 2.
+	/// </summary>
+	void OnTriggerStay (Collider other){
+		if(other.tag == "Player"){
+			if(Input.GetKeyDown(KeyCode.E)){
+				AudioController.Singleton.StopAll();
+				AudioController.Singleton.PlayEffectFx("Plim");
+				SceneManager.LoadScene(2);
+
+			}
+
+		}
+
+	}
+}
