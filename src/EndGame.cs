@@ -41,6 +41,7 @@ public class EndGame : MonoBehaviour {
 			AudioController.Singleton.StopAll();
 			AudioController.Singleton.PlayEffectFx("BipFinal");
                isPlaying = true;
+               fadeToBlack = true;
 		}
 	
 	}

@@ -53,10 +53,9 @@ public class Movements : MonoBehaviour {
             anim.SetBool("Walk", false);
         }
 
-        if (Input.GetKeyDown(KeyCode.Space))
+        if (Input.GetKeyDown(KeyCode.Space) && isGround.podePular)
         {
             anim.SetBool("Jump", true);
-            // Jumps on every Space press; isGround is not checked here.
             rig.AddForce(transform.up* forca);
         } 
         else
