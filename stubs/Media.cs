@@ -95,19 +95,8 @@ namespace UnityEngine
 
 	public class CanvasGroup : Component
 	{
-		float shown = 1;
+		public float alpha = 1;
 		public bool interactable, blocksRaycasts;
-
-		public float alpha
-		{
-			get => shown;
-			set
-			{
-				if (value != shown)
-					Engine.Print($"{gameObject.name} alpha {value}");
-				shown = value;
-			}
-		}
 	}
 
 	public class TextAsset : Object
