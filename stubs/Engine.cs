@@ -144,7 +144,7 @@ namespace UnityEngine
 
 	public static class Time
 	{
-		public static float deltaTime = 0.02f, time, timeScale = 1;
+		public static float deltaTime = 0.02f, fixedDeltaTime = 0.02f, time, fixedTime, timeScale = 1;
 		public static int frameCount;
 	}
 
@@ -184,21 +184,26 @@ namespace UnityEngine
 
 		/// <summary>
 		/// One frame: keys and axes held in it, and the (collider, trigger) pairs touching in it.
+		/// Physics steps (FixedUpdate and the trigger messages) run once every fixedDeltaTime of game
+		/// time, so a frame shorter or longer than that has none or several.
 		/// </summary>
 		public static void Frame(ICollection<KeyCode> keys, IDictionary<string, float> axes, IEnumerable<(GameObject, GameObject)> contacts)
 		{
 			(Input.before, Input.held, Input.axes) = (Input.held, keys, axes);
 			Each("Awake", true);
 			Each("Start", true);
-			Each("FixedUpdate");
-			var now = contacts.Where(c => c.Item1.activeInHierarchy && c.Item2.activeInHierarchy).ToHashSet();
-			foreach (var c in now.Except(touching))
-				Touch(c, "OnTriggerEnter");
-			foreach (var c in now)
-				Touch(c, "OnTriggerStay");
-			foreach (var c in touching.Except(now))
-				Touch(c, "OnTriggerExit");
-			touching = now;
+			for (; Time.fixedTime < Time.time + Time.deltaTime - 0.001f; Time.fixedTime += Time.fixedDeltaTime)
+			{
+				Each("FixedUpdate");
+				var now = contacts.Where(c => c.Item1.activeInHierarchy && c.Item2.activeInHierarchy).ToHashSet();
+				foreach (var c in now.Except(touching))
+					Touch(c, "OnTriggerEnter");
+				foreach (var c in now)
+					Touch(c, "OnTriggerStay");
+				foreach (var c in touching.Except(now))
+					Touch(c, "OnTriggerExit");
+				touching = now;
+			}
 			Each("Update");
 			if (pending is int index)
 			{

@@ -22,6 +22,7 @@ public class GameTests
 		Engine.objects.Clear();
 		AudioController.Singleton = null;
 		GameController1.Singleton = null;
+		(Time.deltaTime, Time.time, Time.fixedTime) = (0.02f, 0, 0);
 		Program.Start();
 		Play("");
 	}
