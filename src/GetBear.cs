@@ -3,11 +3,13 @@ using UnityEngine;
 
 public class GetBear : MonoBehaviour {
 
+	bool playerInside;
+
 	/// <summary>
 	/// Pressing E while the player is inside the trigger stops all audio and loads scene index 2.
 	/// </summary>
-	void OnTriggerStay (Collider other){
-		if(other.tag == "Player"){
+	void Update (){
+		if(playerInside){
 			if(Input.GetKeyDown(KeyCode.E)){
 				AudioController.Singleton.StopAll();
 				AudioController.Singleton.PlayEffectFx("Plim");
@@ -17,5 +19,15 @@ public class GetBear : MonoBehaviour {
 
 		}
 
+	}
+
+	void OnTriggerStay (Collider other){
+		if(other.tag == "Player")
+			playerInside = true;
+	}
+
+	void OnTriggerExit (Collider other){
+		if(other.tag == "Player")
+			playerInside = false;
 	}
 }

@@ -6,9 +6,10 @@ using UnityEngine;
 public class GetLamp : MonoBehaviour {
 
 	public GameObject centerPieces;
+	bool playerInside;
 
-	void OnTriggerStay (Collider other){
-		if(other.tag == "Player"){
+	void Update (){
+		if(playerInside){
 			if(Input.GetKeyDown(KeyCode.E)){
 				AudioController.Singleton.PlayEffectFx("Plim");
 				GameController1.Singleton.gotLamp = true;
@@ -20,5 +21,15 @@ public class GetLamp : MonoBehaviour {
 
 		}
 
+	}
+
+	void OnTriggerStay (Collider other){
+		if(other.tag == "Player")
+			playerInside = true;
+	}
+
+	void OnTriggerExit (Collider other){
+		if(other.tag == "Player")
+			playerInside = false;
 	}
 }

@@ -6,9 +6,10 @@ using UnityEngine;
 public class GetRing : MonoBehaviour {
 
 	public GameObject pressurePanel;
+	bool playerInside;
 
-	void OnTriggerStay (Collider other){
-		if(other.tag == "Player"){
+	void Update (){
+		if(playerInside){
 			if(Input.GetKeyDown(KeyCode.E)){
 				pressurePanel.SetActive(true);
 				AudioController.Singleton.PlayEffectFx("Plim");
@@ -18,5 +19,15 @@ public class GetRing : MonoBehaviour {
 
 		}
 
+	}
+
+	void OnTriggerStay (Collider other){
+		if(other.tag == "Player")
+			playerInside = true;
+	}
+
+	void OnTriggerExit (Collider other){
+		if(other.tag == "Player")
+			playerInside = false;
 	}
 }

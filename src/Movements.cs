@@ -8,7 +8,7 @@ public class Movements : MonoBehaviour {
     private Animator anim;
     public float vel = 1f;
     public float run;
-    private GameObject box;
+    private GameObject box, boxInRange;
     public coliderChao isGround;
     private bool pushingBox;
     float rotate;
@@ -31,6 +31,16 @@ public class Movements : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
+        if (boxInRange != null && Input.GetKeyDown(KeyCode.E))
+        {
+            anim.SetBool("Grab", true);
+            box = boxInRange;
+            // The box's parent is reparented to the player so the whole box moves with it.
+            box.transform.parent.SetParent(gameObject.transform);
+            rotate = 0;
+            pushingBox = true;
+        }
+
         move = Input.GetAxis("Vertical");
         // Turning is locked while pushing so the attached box stays aligned.
         if (!pushingBox)
@@ -111,15 +121,14 @@ public class Movements : MonoBehaviour {
 
     void OnTriggerStay(Collider other)
     {
-        if (other.tag == "Box" && Input.GetKeyDown(KeyCode.E))
-        {
-            anim.SetBool("Grab", true);
-            box = other.gameObject;
-            // The box's parent is reparented to the player so the whole box moves with it.
-            box.transform.parent.SetParent(gameObject.transform);
-            rotate = 0;
-            pushingBox = true;
-        }
+        if (other.tag == "Box")
+            boxInRange = other.gameObject;
+    }
+
+    void OnTriggerExit(Collider other)
+    {
+        if (other.gameObject == boxInRange)
+            boxInRange = null;
     }
 
    

@@ -5,12 +5,26 @@ using UnityEngine;
 /// </summary>
 public class PushBox : MonoBehaviour {
 
-	void OnTriggerStay(Collider other)
+	GameObject player;
+
+	void Update()
 	{
 
-		if(other.tag == "Player" && Input.GetKeyDown(KeyCode.E))
+		if(player != null && Input.GetKeyDown(KeyCode.E))
 		{
-			gameObject.transform.parent.SetParent(other.gameObject.transform);
+			gameObject.transform.parent.SetParent(player.transform);
 		}
+	}
+
+	void OnTriggerStay(Collider other)
+	{
+		if(other.tag == "Player")
+			player = other.gameObject;
+	}
+
+	void OnTriggerExit(Collider other)
+	{
+		if(other.tag == "Player")
+			player = null;
 	}
 }

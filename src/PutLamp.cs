@@ -6,10 +6,11 @@ using UnityEngine;
 public class PutLamp : MonoBehaviour
 {
 	public GameObject lava, box;
+	bool playerInside;
 
-	void OnTriggerStay(Collider other)
+	void Update()
 	{
-		if(other.tag == "Player"){
+		if(playerInside){
 			if(Input.GetKeyDown(KeyCode.E)){
 				AudioController.Singleton.PlayEffectFx("Enroscar");
 				// Needs at least one child under this object.
@@ -19,5 +20,17 @@ public class PutLamp : MonoBehaviour
                 
 			}
 		}
+	}
+
+	void OnTriggerStay(Collider other)
+	{
+		if(other.tag == "Player")
+			playerInside = true;
+	}
+
+	void OnTriggerExit(Collider other)
+	{
+		if(other.tag == "Player")
+			playerInside = false;
 	}
 }

@@ -33,6 +33,16 @@ public class GameTests
 			Program.Play(line);
 	}
 
+	/// <summary>
+	/// Frames of another length: 0.01 s gives a physics step every other frame, 0.04 s two a frame.
+	/// </summary>
+	static void PlayAt(float frameTime, params string[] lines)
+	{
+		Time.deltaTime = frameTime;
+		Play(lines);
+		Time.deltaTime = 0.02f;
+	}
+
 	static GameObject Find(string name) => Engine.objects.Find(o => o.name == name);
 	static AudioController Audio => AudioController.Singleton;
 	static Animator Player => Find("Player").GetComponent<Animator>();
@@ -157,9 +167,11 @@ public class GameTests
 	[Fact]
 	public void EOnTheBoxGrabsItWithTurningLockedAndItsReleaseLetsGo()
 	{
-		Play("Play", "Player@Lamp E", "", "Player@Socket E", "Horizontal=1", "Player@Box E");
+		Play("Play", "Player@Lamp E", "", "Player@Socket E", "Horizontal=1");
+		PlayAt(0.01f, "Player@Box", "Player@Box E");
 		var (player, box) = (Find("Player").transform, Find("BoxRoot").transform);
-		Assert.Same(player, box.parent);
+		// Both the player's Movements and the box's PushBox take it.
+		Assert.Equal(2, Printed("BoxRoot re-parented to Player"));
 		Play("E Vertical=1 Horizontal=1*10");
 		// Still facing the 3 degrees turned before the grab.
 		Assert.Equal(0.2f * MathF.Sin(MathF.PI / 60), player.position.x, 3);
@@ -180,7 +192,7 @@ public class GameTests
 	{
 		Play("Play", "Player@Lamp", "Floor@Lamp E");
 		Assert.False(Shown("CenterPieces"));
-		Play("", "Player@Lamp E");
+		PlayAt(0.01f, "Player@Lamp", "Player@Lamp E");
 		Assert.True(GameController1.Singleton.gotLamp);
 		Assert.True(Shown("CenterPieces"));
 		Assert.Null(Find("Lamp"));
@@ -190,15 +202,17 @@ public class GameTests
 	[Fact]
 	public void TheSocketLightsTheLampAndShowsTheLavaAndTheBox()
 	{
-		Play("Play", "Player@Lamp E", "", "Player@Socket E");
+		Play("Play", "Player@Lamp E", "");
+		PlayAt(0.04f, "Player@Socket E");
 		Assert.True(Shown("LitLamp") && Shown("Lava") && Shown("BoxRoot"));
-		Assert.Equal("Enroscar", Audio.sfx.clip.name);
+		Assert.Equal(1, Printed("Sfx plays Enroscar"));
 	}
 
 	[Fact]
 	public void TheRingShowsThePanelThatOpensOnEnterAndClosesOnExit()
 	{
-		Play("Play", "Player@Ring E");
+		Play("Play");
+		PlayAt(0.01f, "Player@Ring", "Player@Ring E");
 		Assert.True(Shown("Panel"));
 		Play("Player@Panel", "Player@Panel");
 		Assert.Equal((1, 0), (Printed("Panel plays OpenDoor"), Printed("Panel plays CloseDoor")));
@@ -216,7 +230,8 @@ public class GameTests
 	[Fact]
 	public void TheBearStopsTheAudioAndLoadsLevelTwo()
 	{
-		Play("Play", "Player@Bear E");
+		Play("Play");
+		PlayAt(0.01f, "Player@Bear", "Player@Bear E");
 		Assert.Equal((1, 1), (Printed("Music stops"), Printed("Voice stops")));
 		Assert.Equal("Plim", Audio.sfx.clip.name);
 		Assert.Equal(2, Engine.scene);
