@@ -1,11 +1,12 @@
 using UnityEngine;
 
 /// <summary>
-/// Ground sensor: any trigger entering or leaving sets whether a jump is allowed.
+/// Ground sensor: a jump is allowed while any collider touches it.
 /// </summary>
 public class coliderChao : MonoBehaviour
 {
 	public bool podePular;
+	int touching;
 	// Use this for initialization
 	void Start ()
 	{
@@ -17,14 +18,16 @@ public class coliderChao : MonoBehaviour
 	}
 
 	void OnTriggerEnter(Collider other){
+		touching++;
 		podePular = true;
 	}
 
 	/// <summary>
-	/// Leaving any one collider clears the flag, even if another is still touching.
+	/// The flag clears only when the last touching collider leaves.
 	/// </summary>
 	void OnTriggerExit(Collider other){
-		podePular = false;
+		touching--;
+		podePular = touching > 0;
 	}
 
 

@@ -162,6 +162,9 @@ public class GameTests
 		Assert.True(Player.GetBool("Jump"));
 		Play("", "Space");
 		Assert.Equal(1, Printed("Player pushed by (0.00, 270.00, 0.00)"));
+		// Still on the floor after leaving another collider.
+		Play("GroundCheck@Floor GroundCheck@Lamp", "GroundCheck@Floor", "GroundCheck@Floor Space");
+		Assert.Equal(2, Printed("Player pushed by (0.00, 270.00, 0.00)"));
 	}
 
 	[Fact]
