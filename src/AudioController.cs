@@ -20,12 +20,14 @@ public class AudioController : MonoBehaviour
 
 	void Awake ()
 	{
-		// Only the first instance becomes the singleton; later copies are still kept alive across
-		// loads.
+		// Only the first instance becomes the singleton and is kept alive across loads; a later copy,
+		// such as the menu's on a return to it, destroys itself.
 		if(Singleton == null){
 			Singleton = this;
+			DontDestroyOnLoad(gameObject);
+		}else{
+			Destroy(gameObject);
 		}
-		DontDestroyOnLoad(gameObject);
 	}
 
 	// Use this for initialization

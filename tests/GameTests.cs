@@ -72,7 +72,7 @@ public class GameTests
 		Assert.Contains(first.gameObject, Engine.objects);
 		SceneManager.LoadScene(0);
 		Play("", "");
-		Assert.Equal(2, Engine.objects.Count(o => o.name == "Audio"));
+		Assert.Equal(1, Engine.objects.Count(o => o.name == "Audio"));
 		Assert.Same(first, Audio);
 	}
 
