@@ -25,8 +25,9 @@ public class EndGame : MonoBehaviour {
 
 		}
 		if (isPlaying){
-			// Polled each frame; the menu loads once the effect stops.
-			if(!AudioController.Singleton.sfx.isPlaying){
+			// Polled each frame; the menu loads once the effect stops, or once a step sound has taken
+			// the source after it.
+			if(!AudioController.Singleton.sfx.isPlaying || AudioController.Singleton.sfx.clip != AudioController.Singleton.audioListFx["BipFinal"]){
 				SceneManager.LoadScene(0);
 
 			}
