@@ -49,8 +49,8 @@ public class Movements : MonoBehaviour {
         }
         transform.Translate(0, 0, move * Time.deltaTime * vel);
         Debug.Log(move);
-        // Rotation is per frame, not scaled by deltaTime, so turn speed depends on frame rate.
-        transform.Rotate(0, rotate * 3, 0);
+        // Turns 150 degrees a second: 3 a frame at 50 frames a second.
+        transform.Rotate(0, rotate * 150 * Time.deltaTime, 0);
 
         if (move > 0 || move<0)
         {
