@@ -174,6 +174,7 @@ public class GameTests
 		PlayAt(0.01f, "Player@Box", "Player@Box E");
 		var (player, box) = (Find("Player").transform, Find("BoxRoot").transform);
 		// Both the player's Movements and the box's PushBox take it.
+		Assert.Same(player, box.parent);
 		Assert.Equal(2, Printed("BoxRoot re-parented to Player"));
 		Play("E Vertical=1 Horizontal=1*10");
 		// Still facing the 3 degrees turned before the grab.
@@ -208,6 +209,7 @@ public class GameTests
 		Play("Play", "Player@Lamp E", "");
 		PlayAt(0.04f, "Player@Socket E");
 		Assert.True(Shown("LitLamp") && Shown("Lava") && Shown("BoxRoot"));
+		Assert.Equal("Enroscar", Audio.sfx.clip.name);
 		Assert.Equal(1, Printed("Sfx plays Enroscar"));
 	}
 
