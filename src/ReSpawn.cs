@@ -4,9 +4,6 @@ public class ReSpawn : MonoBehaviour
 {
 	public GameObject reSpawnPoint;
 
-	public ReSpawn(){
-	}
-
 	/// <summary>
 	/// Any player contact teleports them to the respawn point.
 	/// </summary>
