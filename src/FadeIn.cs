@@ -11,8 +11,7 @@ public class FadeIn : MonoBehaviour {
 
 	void Start () {
 
-		GameObject _fundoCinza = gameObject;
-		alphaInc = _fundoCinza.GetComponent<MeshRenderer> ().material.color;
+		alphaInc = gameObject.GetComponent<MeshRenderer> ().material.color;
 		
 	}
 
