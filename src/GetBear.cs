@@ -1,9 +1,7 @@
 using UnityEngine.SceneManagement;
 using UnityEngine;
 
-public class GetBear : MonoBehaviour {
-
-	bool playerInside;
+public class GetBear : PlayerTrigger {
 
 	/// <summary>
 	/// Pressing E while the player is inside the trigger stops all audio and loads scene index 2.
@@ -19,15 +17,5 @@ public class GetBear : MonoBehaviour {
 
 		}
 
-	}
-
-	void OnTriggerStay (Collider other){
-		if(other.tag == "Player")
-			playerInside = true;
-	}
-
-	void OnTriggerExit (Collider other){
-		if(other.tag == "Player")
-			playerInside = false;
 	}
 }

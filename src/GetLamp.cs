@@ -3,10 +3,9 @@ using UnityEngine;
 /// <summary>
 /// Picking up the lamp records it, reveals the center pieces and removes itself.
 /// </summary>
-public class GetLamp : MonoBehaviour {
+public class GetLamp : PlayerTrigger {
 
 	public GameObject centerPieces;
-	bool playerInside;
 
 	void Update (){
 		if(playerInside){
@@ -21,15 +20,5 @@ public class GetLamp : MonoBehaviour {
 
 		}
 
-	}
-
-	void OnTriggerStay (Collider other){
-		if(other.tag == "Player")
-			playerInside = true;
-	}
-
-	void OnTriggerExit (Collider other){
-		if(other.tag == "Player")
-			playerInside = false;
 	}
 }

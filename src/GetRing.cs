@@ -3,10 +3,9 @@ using UnityEngine;
 /// <summary>
 /// Collecting the ring enables the pressure panel and removes the ring.
 /// </summary>
-public class GetRing : MonoBehaviour {
+public class GetRing : PlayerTrigger {
 
 	public GameObject pressurePanel;
-	bool playerInside;
 
 	void Update (){
 		if(playerInside){
@@ -19,15 +18,5 @@ public class GetRing : MonoBehaviour {
 
 		}
 
-	}
-
-	void OnTriggerStay (Collider other){
-		if(other.tag == "Player")
-			playerInside = true;
-	}
-
-	void OnTriggerExit (Collider other){
-		if(other.tag == "Player")
-			playerInside = false;
 	}
 }

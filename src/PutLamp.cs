@@ -3,10 +3,9 @@ using UnityEngine;
 /// <summary>
 /// Pressing E in the trigger shows the first child and enables the lava and the box.
 /// </summary>
-public class PutLamp : MonoBehaviour
+public class PutLamp : PlayerTrigger
 {
 	public GameObject lava, box;
-	bool playerInside;
 
 	void Update()
 	{
@@ -20,17 +19,5 @@ public class PutLamp : MonoBehaviour
                 
 			}
 		}
-	}
-
-	void OnTriggerStay(Collider other)
-	{
-		if(other.tag == "Player")
-			playerInside = true;
-	}
-
-	void OnTriggerExit(Collider other)
-	{
-		if(other.tag == "Player")
-			playerInside = false;
 	}
 }
